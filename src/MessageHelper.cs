@@ -38,12 +38,13 @@ public static class MessageHelper
     private static Dictionary<string, List<Delegate>> dicListeners = new Dictionary<string, List<Delegate>>();
 
     /// <summary>
-    /// 注册消息; the same delegate added twice is called twice and takes two removals
+    /// 注册消息
     /// </summary>
     /// <param name="messageName"></param>
     /// <param name="handler"></param>
     public static void AddListener(string messageName, Delegate handler)
     {
+        // The same delegate added twice is called twice and takes two removals.
         if (!dicListeners.ContainsKey(messageName))
         {
             dicListeners[messageName] = new List<Delegate>();
@@ -53,12 +54,13 @@ public static class MessageHelper
     }
 
     /// <summary>
-    /// 移除一个相等的监听; one that is not there changes nothing
+    /// 移除一个相等的监听
     /// </summary>
     /// <param name="messageName"></param>
     /// <param name="handler"></param>
     public static void RemoveMsgListener(string messageName, Delegate handler)
     {
+        // One that is not subscribed changes nothing.
         if (dicListeners.ContainsKey(messageName))
         {
             dicListeners[messageName].Remove(handler);
@@ -66,7 +68,7 @@ public static class MessageHelper
     }
 
     /// <summary>
-    /// 通知消息: a handler with N parameters gets the first N arguments, null for each one missing
+    /// 通知消息
     /// </summary>
     /// <param name="messageName"></param>
     /// <param name="invokeParams"></param>
@@ -77,7 +79,8 @@ public static class MessageHelper
             return;
         }
 
-        // The handlers subscribed when the broadcast starts are the ones called.
+        // The handlers subscribed when the broadcast starts are called; one with N parameters gets
+        // the first N arguments, null for each one missing.
         foreach (var handler in dicListeners[messageName].ToArray())
         {
             var args = new object[handler.GetType().GetMethod("Invoke").GetParameters().Length];
